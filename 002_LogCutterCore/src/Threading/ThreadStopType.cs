@@ -1,0 +1,13 @@
+namespace LogCutter.Core.Threading
+{
+	/// <summary>
+	/// Why a worker thread ended: abort, fatal error, signal, or finished work.
+	/// </summary>
+	public enum ThreadStopType
+	{
+		Aborted
+		, FatalError
+		, Signalled
+		, WorkComplete
+	}
+}
