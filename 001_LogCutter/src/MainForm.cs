@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 
@@ -184,6 +185,14 @@ namespace LogCutter
                 this.ChkLineFilterInvert1.DataBindings.Add("Checked", this.m_Arguments.Matching.Filter1, "InvertMatch");
                 this.ChkLineFilterInvert2.DataBindings.Add("Checked", this.m_Arguments.Matching.Filter2, "InvertMatch");
 
+                // Mono's bindings follow only XxxChanged events, not PropertyChanged, so each bound
+                // object's changes are read into its controls here. Hooked before the commands
+                // below, so they already see the controls showing the new values.
+                foreach (INotifyPropertyChanged source in new INotifyPropertyChanged[] { this.m_Arguments, this.m_Arguments.Input, this.m_Arguments.Input.Filter1, this.m_Arguments.Input.Parser1, this.m_Arguments.Input.Parser2, this.m_Arguments.Matching.Filter1, this.m_Arguments.Matching.Filter2, this.m_Arguments.Results })
+                {
+                    source.PropertyChanged += this.BoundObject_PropertyChanged;
+                }
+
                 // These handlers hang off the objects inside the new Arguments, so they follow
                 // that instance. If Input, Parser1, Parser2 or Filter1 were swapped out later, the
                 // new objects would raise no refresh.
@@ -207,6 +216,20 @@ namespace LogCutter
             get
             {
                 return this.m_Model;
+            }
+        }
+
+        /// <summary>
+        /// Shows a changed value in the controls bound to it.
+        /// </summary>
+        private void BoundObject_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            foreach (Binding binding in this.BindingContext[sender].Bindings)
+            {
+                if (binding.BindingMemberInfo.BindingField == e.PropertyName)
+                {
+                    binding.ReadValue();
+                }
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using LogCutter.Core;
 using LogCutter.Core.Entities;
 using System.Drawing;
 using LogCutter.Core.Config;

@@ -12,7 +12,7 @@ namespace LogCutter.Core
 		/// </summary>
 		/// <param name="target">target object</param>
 		/// <returns>If target is null an empty string is returned</returns>
-		public static string ToStringOrEmpty(object target)
+		public static string ToStringOrEmpty(this object target)
 		{
 			return ToStringOrDefault(target, String.Empty);
 		}

@@ -82,6 +82,15 @@ namespace LogCutter.Commands
         /// <param name="arguments">Argument object to fill.</param>
         protected void FillArguments(Arguments arguments)
         {
+            // The controls are bound to the arguments' objects; a binding writes its value only
+            // when its control is validated, so a value still being typed is written here.
+            foreach (object source in new object[] { arguments, arguments.Input, arguments.Input.Filter1, arguments.Input.Parser1, arguments.Input.Parser2, arguments.Matching.Filter1, arguments.Matching.Filter2, arguments.Results })
+            {
+                foreach (Binding binding in this.Form.BindingContext[source].Bindings)
+                {
+                    binding.WriteValue();
+                }
+            }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.IO;
 using System.Reflection;
+using System.Xml.Serialization;
 using LogCutter.Core.ConfigStorage;
 using LogCutter.Core.ConfigStorage.Ini;
 
@@ -134,6 +135,50 @@ namespace LogCutter.Core.Config
 					m_UseBasicSettings = value;
 
 					OnPropertyChanged(new PropertyChangedEventArgs("UseBasicSettings"));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Copies another search's settings into these arguments and their sections in place, so
+		/// whatever is bound to these objects stays bound; each setter announces what changes.
+		/// </summary>
+		public void CopyFrom(Arguments source)
+		{
+			CopyProperties(source, this);
+		}
+
+		/// <summary>
+		/// Sections that announce changes are copied into property by property, string lists are
+		/// refilled, and other values are assigned; the wrapper properties only mirror others.
+		/// </summary>
+		private static void CopyProperties(object source, object target)
+		{
+			foreach (PropertyInfo property in target.GetType().GetProperties())
+			{
+				if (property.IsDefined(typeof(XmlIgnoreAttribute), false))
+				{
+					continue;
+				}
+
+				object value = property.GetValue(source, null);
+				StringCollection strings = value as StringCollection;
+				if (strings != null)
+				{
+					StringCollection targetStrings = (StringCollection)property.GetValue(target, null);
+					targetStrings.Clear();
+					foreach (string text in strings)
+					{
+						targetStrings.Add(text);
+					}
+				}
+				else if (value is PropertyNotifierBase)
+				{
+					CopyProperties(value, property.GetValue(target, null));
+				}
+				else if (property.CanWrite)
+				{
+					property.SetValue(target, value, null);
 				}
 			}
 		}

@@ -18,10 +18,12 @@ namespace LogCutter.Core.Config
         /// Backing fields; each setter raises a change event only when the value actually changes.
         /// </summary>
         private int m_FileCountToProcess;
+        private MatcherArguments m_Filter1;
         private string m_InputFilter;
         private SearchMatchType m_InputFilterType;
         private string m_InputFolder;
         private bool m_LimitPerFolder;
+        private int m_MaximumFolderDepth;
         private ParserArguments m_Parser1;
         private ParserArguments m_Parser2;
         private bool m_Recurse;
@@ -49,6 +51,27 @@ namespace LogCutter.Core.Config
                     m_FileCountToProcess = value;
                     OnPropertyChanged(new PropertyChangedEventArgs("FileCountToProcess"));
                 }
+            }
+        }
+
+        /// <summary>
+        /// The file filter: its text is a semi-colon delimited list of filters (a regex is taken
+        /// whole), matched against the chosen property, or the file name when none is chosen.
+        /// Created on first read, as Parser1 is.
+        /// </summary>
+        public MatcherArguments Filter1
+        {
+            get
+            {
+                if (m_Filter1 == null)
+                {
+                    m_Filter1 = new MatcherArguments();
+                }
+                return m_Filter1;
+            }
+            set
+            {
+                m_Filter1 = value;
             }
         }
 
@@ -162,6 +185,26 @@ namespace LogCutter.Core.Config
                 {
                     m_LimitPerFolder = value;
                     OnPropertyChanged(new PropertyChangedEventArgs("LimitPerFolder"));
+                }
+            }
+        }
+
+        /// <summary>
+        /// How many folder levels below each input folder the search recurses; 0 means no limit.
+        /// </summary>
+        [Description("How many levels of sub-folders below each input folder are searched when Recurse is set.  Set to 0 (zero) to search all levels.")]
+        public int MaximumFolderDepth
+        {
+            get
+            {
+                return m_MaximumFolderDepth;
+            }
+            set
+            {
+                if (m_MaximumFolderDepth != value)
+                {
+                    m_MaximumFolderDepth = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("MaximumFolderDepth"));
                 }
             }
         }

@@ -1,12 +1,26 @@
+using System.ComponentModel;
+
 namespace LogCutter.Core.Config
 {
     /// <summary>
     /// Expands in a property grid so the result settings can be edited in place.
     /// </summary>
     [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
-    public class ResultsArguments
+    public class ResultsArguments : PropertyNotifierBase
     {
         public const string SettingSectionResults = "Results";
+
+        /// <summary>
+        /// Backing fields of the settings the window binds to; each setter raises a change event
+        /// only when the value actually changes.
+        /// </summary>
+        private int m_LinesAfterMatch;
+        private int m_LinesBeforeMatch;
+        private bool m_OpenOutput;
+        private string m_OutputFile;
+        private bool m_UseExternalResultViewer;
+        private bool m_UseInternalResultViewer;
+        private bool m_WordWrapSelectedCellResults;
 
         /// <summary>
         /// Only show the files that had matche(s) in them in the results.
@@ -18,14 +32,42 @@ namespace LogCutter.Core.Config
         /// Gets or sets whether the output should be opened automatically.
         /// </summary>
         /// <value><c>true</c> if the output results should be opened automatically; otherwise, <c>false</c>.</value>
-        public bool OpenOutput { get; set; }
+        public bool OpenOutput
+        {
+            get
+            {
+                return m_OpenOutput;
+            }
+            set
+            {
+                if (m_OpenOutput != value)
+                {
+                    m_OpenOutput = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("OpenOutput"));
+                }
+            }
+        }
 
         /// <summary>
         /// The name of the file to write the results to.  If this file exists then it is overwritten. If this
         /// is left blank then the results are written to the log.
         /// </summary>
         /// <value>The name of the output file.</value>
-        public string OutputFile { get; set; }
+        public string OutputFile
+        {
+            get
+            {
+                return m_OutputFile;
+            }
+            set
+            {
+                if (m_OutputFile != value)
+                {
+                    m_OutputFile = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("OutputFile"));
+                }
+            }
+        }
 
         /// <summary>
         /// Gets or sets whether to print a copy of the arguments to the output.
@@ -65,7 +107,21 @@ namespace LogCutter.Core.Config
         /// <value>
         /// 	<c>true</c> if the external result viewer should be used; otherwise, <c>false</c>.
         /// </value>
-        public bool UseExternalResultViewer { get; set; }
+        public bool UseExternalResultViewer
+        {
+            get
+            {
+                return m_UseExternalResultViewer;
+            }
+            set
+            {
+                if (m_UseExternalResultViewer != value)
+                {
+                    m_UseExternalResultViewer = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("UseExternalResultViewer"));
+                }
+            }
+        }
 
         /// <summary>
         /// Gets or sets whether to use an internal results viewer to display the output.
@@ -73,7 +129,21 @@ namespace LogCutter.Core.Config
         /// <value>
         /// 	<c>true</c> if the internal result viewer should be used; otherwise, <c>false</c>.
         /// </value>
-        public bool UseInternalResultViewer { get; set; }
+        public bool UseInternalResultViewer
+        {
+            get
+            {
+                return m_UseInternalResultViewer;
+            }
+            set
+            {
+                if (m_UseInternalResultViewer != value)
+                {
+                    m_UseInternalResultViewer = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("UseInternalResultViewer"));
+                }
+            }
+        }
 
         /// <summary>
         /// Whether to display the full file name in the internal results viewer.
@@ -89,7 +159,21 @@ namespace LogCutter.Core.Config
         /// <value>
         /// The number of lines to print after a match
         /// </value>
-        public int LinesAfterMatch { get; set; }
+        public int LinesAfterMatch
+        {
+            get
+            {
+                return m_LinesAfterMatch;
+            }
+            set
+            {
+                if (m_LinesAfterMatch != value)
+                {
+                    m_LinesAfterMatch = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("LinesAfterMatch"));
+                }
+            }
+        }
 
         /// <summary>
         /// The number of lines before the line that was matched to print to the output.
@@ -97,7 +181,40 @@ namespace LogCutter.Core.Config
         /// <value>
         /// The number of lines to print before a match
         /// </value>
-        public int LinesBeforeMatch { get; set; }
+        public int LinesBeforeMatch
+        {
+            get
+            {
+                return m_LinesBeforeMatch;
+            }
+            set
+            {
+                if (m_LinesBeforeMatch != value)
+                {
+                    m_LinesBeforeMatch = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("LinesBeforeMatch"));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the text of the selected result cell wraps in the box below the results.
+        /// </summary>
+        public bool WordWrapSelectedCellResults
+        {
+            get
+            {
+                return m_WordWrapSelectedCellResults;
+            }
+            set
+            {
+                if (m_WordWrapSelectedCellResults != value)
+                {
+                    m_WordWrapSelectedCellResults = value;
+                    OnPropertyChanged(new PropertyChangedEventArgs("WordWrapSelectedCellResults"));
+                }
+            }
+        }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ResultsArguments"/> class.

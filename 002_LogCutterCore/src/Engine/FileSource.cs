@@ -4,6 +4,7 @@ using System.IO;
 using LogCutter.Core.Config;
 using LogCutter.Core.Entities;
 using LogCutter.Core.Search;
+using LogCutter.Core.Search.Text;
 
 namespace LogCutter.Core.Engine
 {
@@ -75,21 +76,24 @@ namespace LogCutter.Core.Engine
 			// Rebuilt on every call, so changes to the filter arguments take effect on the next
 			// search.
 			m_FileMatchers.Matchers.Clear();
-			if (!string.IsNullOrEmpty(m_Arguments.Input.InputFilter))
+			MatcherArguments filter = m_Arguments.Input.Filter1;
+			if (!string.IsNullOrEmpty(filter.SearchText))
 			{
+				// With no property chosen the filter applies to the file name.
+				string propertyName = string.IsNullOrEmpty(filter.PropertyName) ? FileEntityWrapper.PropertyNameFile : filter.PropertyName;
 				// A regex may itself contain ';', so only the other filter types are split into
 				// alternatives.
-				if (m_Arguments.Input.InputFilterType != SearchMatchType.Regex)
+				if (filter.MatchType != SearchMatchType.Regex && filter.MatchTypeClass != typeof(RegexMatcher).FullName)
 				{
-					string[] array = m_Arguments.Input.InputFilter.Split(';');
+					string[] array = filter.SearchText.Split(';');
 					foreach (string searchText in array)
 					{
-						m_FileMatchers.Matchers.Add(MatcherFactory.GetMatcher(m_Arguments.Input.InputFilterType, "FileName", searchText, false));
+						m_FileMatchers.Matchers.Add(MatcherFactory.Instance.GetMatcher(filter.MatchType, filter.MatchTypeClass, propertyName, searchText, false, false));
 					}
 				}
 				else
 				{
-					m_FileMatchers.Matchers.Add(MatcherFactory.GetMatcher(m_Arguments.Input.InputFilterType, "FileName", m_Arguments.Input.InputFilter, false));
+					m_FileMatchers.Matchers.Add(MatcherFactory.Instance.GetMatcher(filter.MatchType, filter.MatchTypeClass, propertyName, filter.SearchText, false, false));
 				}
 			}
 		}
@@ -103,9 +107,18 @@ namespace LogCutter.Core.Engine
 				// queued behind it.
 				Queue<string> queue = new Queue<string>();
 				queue.Enqueue(folder);
+				int level = 0;
 				while (queue.Count > 0)
 				{
-					fileList.AddRange(GetFilesForFolder(queue.Dequeue(), queue));
+					// Each pass takes one level of folders. Their subfolders are queued only while
+					// they stay within MaximumFolderDepth levels below the input folder; 0 means no
+					// limit.
+					level++;
+					bool queueSubFolders = m_Arguments.Input.MaximumFolderDepth == 0 || level <= m_Arguments.Input.MaximumFolderDepth;
+					for (int count = queue.Count; count > 0; count--)
+					{
+						fileList.AddRange(GetFilesForFolder(queue.Dequeue(), queueSubFolders ? queue : null));
+					}
 				}
 			}
 			else

@@ -318,11 +318,11 @@ namespace LogCutter.Core.Engine
 			}
 			if (Arguments.Matching.Filter1.Enabled)
 			{
-				m_Matchers.Add(MatcherFactory.GetMatcher(Arguments.Matching.Filter1));
+				m_Matchers.Add(MatcherFactory.Instance.GetMatcher(Arguments.Matching.Filter1));
 			}
 			if (Arguments.Matching.Filter2.Enabled)
 			{
-				m_Matchers.Add(MatcherFactory.GetMatcher(Arguments.Matching.Filter2));
+				m_Matchers.Add(MatcherFactory.Instance.GetMatcher(Arguments.Matching.Filter2));
 			}
 
 			m_ProcessedLineCount = 0;

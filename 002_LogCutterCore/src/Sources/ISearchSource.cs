@@ -10,5 +10,17 @@ namespace LogCutter.Core.Sources
 		string SearchContainerName { get; }
 		List<SearchContainer> GetSearchContainers();
 		ISearchContainerReader GetReader(string containerName);
+
+		/// <summary>
+		/// The property names a container filter can use.
+		/// </summary>
+		string[] GetContainerProperties();
+
+		/// <summary>
+		/// The property names every entry read from a container has.
+		/// </summary>
+		string[] GetEntryProperties();
+
+		SearchContainerOptions GetSearchContainerOptions();
 	}
 }

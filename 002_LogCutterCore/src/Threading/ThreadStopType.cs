@@ -7,7 +7,7 @@ namespace LogCutter.Core.Threading
 	{
 		Aborted
 		, FatalError
-		, Signalled
-		, WorkComplete
+		, StopSignaled
+		, Completed
 	}
 }

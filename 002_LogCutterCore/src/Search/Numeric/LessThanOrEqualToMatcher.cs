@@ -3,10 +3,10 @@ namespace LogCutter.Core.Search.Numeric
     /// <summary>
     /// Matches when the numeric property value is at most the search value.
     /// </summary>
-    public class RegexLessThanOrEqualToFilter : NumericMatcherBase
+    public class LessThanOrEqualToMatcher : NumericMatcherBase
     {
         #region Constructors
-        public RegexLessThanOrEqualToFilter(string propertyName, string searchText)
+        public LessThanOrEqualToMatcher(string propertyName, string searchText)
             : base (propertyName, searchText)
         {
         }
