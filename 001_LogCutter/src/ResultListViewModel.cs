@@ -306,9 +306,13 @@ namespace LogCutter
                 Entity line = selectedLines[0];
                 string fileName = line.File;
                 // The shell opens the file of the first selected line with its associated program.
+                // Mono's shell execute finds xdg-open but never runs it, so on Unix xdg-open is run
+                // by name.
+                bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
                 Process.Start(new ProcessStartInfo
                 {
-                    FileName = fileName,
+                    FileName = unix ? "xdg-open" : fileName,
+                    Arguments = unix ? "\"" + fileName + "\"" : string.Empty,
                     UseShellExecute = true
                 });
             }

@@ -1,6 +1,7 @@
 namespace LogCutter.Commands
 {
     using System;
+    using System.ComponentModel;
     using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
@@ -88,7 +89,11 @@ namespace LogCutter.Commands
             {
                 foreach (Binding binding in this.Form.BindingContext[source].Bindings)
                 {
-                    binding.WriteValue();
+                    // A combo box with nothing chosen has no value to write.
+                    if (TypeDescriptor.GetProperties(binding.Control)[binding.PropertyName].GetValue(binding.Control) != null)
+                    {
+                        binding.WriteValue();
+                    }
                 }
             }
         }

@@ -62,9 +62,14 @@ namespace LogCutter.Commands
                         // open-output are both set and the file exists.
                         if (args.Summary.Arguments.Results.OpenOutput && File.Exists(args.Summary.Arguments.Results.OutputFile))
                         {
+                            // Mono's shell execute finds xdg-open but never runs it, so on Unix
+                            // xdg-open is run by name.
+                            bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
+                            string outputFile = args.Summary.Arguments.Results.OutputFile;
                             Process.Start(new ProcessStartInfo
                             {
-                                FileName = args.Summary.Arguments.Results.OutputFile,
+                                FileName = unix ? "xdg-open" : outputFile,
+                                Arguments = unix ? "\"" + outputFile + "\"" : string.Empty,
                                 UseShellExecute = true
                             });
                         }

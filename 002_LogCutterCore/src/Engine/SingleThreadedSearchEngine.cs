@@ -91,21 +91,6 @@ namespace LogCutter.Core.Engine
 				throw new InvalidOperationException("Cannot start a search when one is in progress");
 			}
 
-			m_Context = new SearchContext();
-
-			m_FindFilesThread = new FindFilesThread(Arguments, m_Context);
-			m_FindFilesThread.ExceptionOccurred += ThreadExceptionHandler;
-			m_FindFilesThread.ProgressUpdate += ThreadProgressUpdateHandler;
-			m_FindFilesThread.IsBackground = true;
-			m_FindFilesThread.Start();
-
-			m_ReadFilesThread = new ReadFilesThread(Arguments, m_Context);
-
-			m_ReadFilesThread.ExceptionOccurred += ThreadExceptionHandler;
-			m_ReadFilesThread.ProgressUpdate += ThreadProgressUpdateHandler;
-			m_ReadFilesThread.IsBackground = true;
-			m_ReadFilesThread.Start();
-
 			m_SearchThread = new ThreadEx(ThreadSearch)
 				{
 					IsBackground = true,
@@ -114,7 +99,6 @@ namespace LogCutter.Core.Engine
 			m_SearchThread.Complete += SearchThreadComplete;
 			m_SearchThread.ExceptionOccurred += ThreadExceptionHandler;
 
-			m_FindFilesThread.IsBackground = true;
 			m_SearchThread.Start();
 		}
 
@@ -188,6 +172,7 @@ namespace LogCutter.Core.Engine
 							// buffer, so context lines never cross from one file into the next.
 							if (fileName != currentFile)
 							{
+								SearchHeldBackLines(searchState);
 								FinalizeBatch();
 								writer.ChangeContainerName(fileName);
 								searchState = new SearchState(writer, bufferCapacity);
@@ -195,13 +180,10 @@ namespace LogCutter.Core.Engine
 								currentFile = fileName;
 							}
 
-							// With no context lines, the buffer still gets the current line, so
-							// WriteResult on the buffer prints the matching line itself.
-							if (Arguments.Results.LinesAfterMatch == 0
-								&& Arguments.Results.LinesBeforeMatch == 0)
-							{
-								searchState.LinesBuffer[searchState.ReadLineNumber] = line;
-							}
+							// Every line goes into the buffer, which holds the lines before, the
+							// line searched and the lines after, so WriteResult on the buffer prints
+							// a match with its context.
+							searchState.LinesBuffer[searchState.ReadLineNumber] = line;
 
 							SearchLine(searchState, line);
 						}
@@ -224,17 +206,7 @@ namespace LogCutter.Core.Engine
 				while (!IsCancelled()
 					&& (m_Context.LineBatchCountToSearch > 0 || !m_Context.IsReadFilesThreadComplete));
 
-				// Lines still held back for their after-context are searched here once no further
-				// lines will arrive.
-				if (searchState != null)
-				{
-					while (searchState.SearchLineNumber < searchState.ReadLineNumber)
-					{
-						long lineSize = SearchBuffer(searchState);
-						m_ProcessedSearchSizeBytes += lineSize;
-						searchState.SearchLineNumber++;
-					}
-				}
+				SearchHeldBackLines(searchState);
 
 				List<Entity> resultsList = new List<Entity>();
 				foreach (IMatcher matcher in m_Matchers)
@@ -325,6 +297,24 @@ namespace LogCutter.Core.Engine
 				m_Matchers.Add(MatcherFactory.Instance.GetMatcher(Arguments.Matching.Filter2));
 			}
 
+			// The threads that find and read the files start once the matchers are built, so a bad
+			// filter stops the search before any file is read; starting them here lets Search be
+			// called directly as well as from the search thread.
+			m_Context = new SearchContext();
+
+			m_FindFilesThread = new FindFilesThread(Arguments, m_Context);
+			m_FindFilesThread.ExceptionOccurred += ThreadExceptionHandler;
+			m_FindFilesThread.ProgressUpdate += ThreadProgressUpdateHandler;
+			m_FindFilesThread.IsBackground = true;
+			m_FindFilesThread.Start();
+
+			m_ReadFilesThread = new ReadFilesThread(Arguments, m_Context);
+
+			m_ReadFilesThread.ExceptionOccurred += ThreadExceptionHandler;
+			m_ReadFilesThread.ProgressUpdate += ThreadProgressUpdateHandler;
+			m_ReadFilesThread.IsBackground = true;
+			m_ReadFilesThread.Start();
+
 			m_ProcessedLineCount = 0;
 			m_ProcessedSearchSizeBytes = 0;
 			// MinValue makes the first progress check pass at once.
@@ -377,6 +367,23 @@ namespace LogCutter.Core.Engine
 			state.ReadLineNumber++;
 		}
 
+		/// <summary>
+		/// Lines still held back for their after-context are searched once no further lines of
+		/// their file will arrive: at a change of file and at the end of the search.
+		/// </summary>
+		private void SearchHeldBackLines(SearchState state)
+		{
+			if (state != null)
+			{
+				while (state.SearchLineNumber < state.ReadLineNumber)
+				{
+					long lineSize = SearchBuffer(state);
+					m_ProcessedSearchSizeBytes += lineSize;
+					state.SearchLineNumber++;
+				}
+			}
+		}
+
 		private long SearchBuffer(SearchState state)
 		{
 			Entity searchLine = state.LinesBuffer[state.SearchLineNumber];
@@ -400,7 +407,7 @@ namespace LogCutter.Core.Engine
 
 			if (isMatch)
 			{
-				state.Writer.WriteResult(state.LinesBuffer);
+				state.Writer.WriteResult(GetContextLines(state));
 				if (Arguments.Results.UseInternalResultViewer)
 				{
 					AddToBatch(searchLine);
@@ -408,6 +415,23 @@ namespace LogCutter.Core.Engine
 			}
 
 			return length;
+		}
+
+		/// <summary>
+		/// The buffered lines from LinesBeforeMatch before the line searched on. At the end of a
+		/// file the buffer still holds older lines that no later line pushed out.
+		/// </summary>
+		private OverflowDictionary<long, Entity> GetContextLines(SearchState state)
+		{
+			var contextLines = new OverflowDictionary<long, Entity>(state.LinesBuffer.Capacity);
+			foreach (long lineNumber in state.LinesBuffer.Keys)
+			{
+				if (lineNumber >= state.SearchLineNumber - Arguments.Results.LinesBeforeMatch)
+				{
+					contextLines[lineNumber] = state.LinesBuffer[lineNumber];
+				}
+			}
+			return contextLines;
 		}
 
 		private bool CanRaiseProgressUpdate()

@@ -16,11 +16,19 @@ namespace LogCutter.Core.Engine.Multithreaded
 
 		protected override void DoExecute()
 		{
-			base.Context.Source = SourceFactory.GetSource(base.Arguments);
-			OnProgressUpdate(new ProgressEventArgs(0, string.Format("Looking for {0}s...", base.Context.Source.SearchContainerName)));
-			base.Context.EnqueueFilesToSearch(base.Context.Source.GetSearchContainers());
-			// Set last, so a reader seeing true knows every container is already queued.
-			base.Context.IsFindFilesThreadComplete = true;
+			try
+			{
+				base.Context.Source = SourceFactory.GetSource(base.Arguments);
+				OnProgressUpdate(new ProgressEventArgs(0, string.Format("Looking for {0}s...", base.Context.Source.SearchContainerName)));
+				base.Context.EnqueueFilesToSearch(base.Context.Source.GetSearchContainers());
+			}
+			finally
+			{
+				// Set last, so a reader seeing true knows every container is already queued, and
+				// in finally so the reader also stops when finding fails, such as for a missing
+				// folder.
+				base.Context.IsFindFilesThreadComplete = true;
+			}
 		}
 	}
 }
