@@ -40,7 +40,7 @@ namespace LogCutter
             this.PgOptions.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PgOptions.Location = new System.Drawing.Point(0, 0);
             this.PgOptions.Name = "PgOptions";
-            this.PgOptions.Size = new System.Drawing.Size(484, 421);
+            this.PgOptions.Size = new System.Drawing.Size(584, 421);
             this.PgOptions.TabIndex = 0;
             // 
             // panel1
@@ -49,13 +49,13 @@ namespace LogCutter
             this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panel1.Location = new System.Drawing.Point(0, 421);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(484, 40);
+            this.panel1.Size = new System.Drawing.Size(584, 40);
             this.panel1.TabIndex = 1;
             // 
             // BtnClose
             // 
             this.BtnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.BtnClose.Location = new System.Drawing.Point(397, 8);
+            this.BtnClose.Location = new System.Drawing.Point(497, 8);
             this.BtnClose.Name = "BtnClose";
             this.BtnClose.Size = new System.Drawing.Size(75, 23);
             this.BtnClose.TabIndex = 0;
@@ -65,10 +65,8 @@ namespace LogCutter
             // 
             // OptionsForm
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.BtnClose;
-            this.ClientSize = new System.Drawing.Size(484, 461);
+            this.ClientSize = new System.Drawing.Size(584, 461);
             this.Controls.Add(this.PgOptions);
             this.Controls.Add(this.panel1);
             this.Name = "OptionsForm";

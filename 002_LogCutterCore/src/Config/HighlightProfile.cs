@@ -1,3 +1,5 @@
+using System.ComponentModel;
+
 namespace LogCutter.Core.Config
 {
 	public class HighlightProfile
@@ -8,6 +10,10 @@ namespace LogCutter.Core.Config
 
 		public string Name { get; set; }
 
+		/// <summary>
+		/// Names the array editor as HighlightArguments.Profiles does.
+		/// </summary>
+		[Editor("System.ComponentModel.Design.ArrayEditor, System.Design, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", "System.Drawing.Design.UITypeEditor, System.Drawing, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		public HighlightRule[] Rules
 		{
 			get

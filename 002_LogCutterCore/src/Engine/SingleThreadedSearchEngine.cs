@@ -471,7 +471,7 @@ namespace LogCutter.Core.Engine
 					matchCount,
 					MBSearched,
 					m_Context.Stats.TotalSearchSizeMB,
-					m_ProcessedFileCount + 1,
+					m_ProcessedFileCount,
 					m_Context.Stats.TotalSearchFileCount,
 					percentageComplete,
 					MBPerSec,

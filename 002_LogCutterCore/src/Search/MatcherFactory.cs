@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using LogCutter.Core.Config;
 using LogCutter.Core.Search.Aggregate;
 using LogCutter.Core.Search.Numeric;
@@ -96,7 +97,17 @@ namespace LogCutter.Core.Search
 				}
 			}
 
-			return (IMatcher)constructor.Invoke(values);
+			try
+			{
+				return (IMatcher)constructor.Invoke(values);
+			}
+			catch (TargetInvocationException ex)
+			{
+				// The matcher's own error, such as a bad regex, is reported rather than the
+				// reflection wrapper, so the search summary names it.
+				ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+				throw;
+			}
 		}
 
 		public IMatcher GetMatcher(SearchMatchType matchType, string propertyName, string searchText, bool caseSensitive)
