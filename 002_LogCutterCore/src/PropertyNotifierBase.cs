@@ -9,7 +9,11 @@ namespace LogCutter.Core
 	{
 		public event PropertyChangedEventHandler PropertyChanged;
 
-		protected virtual void OnPropertyChanged(PropertyChangedEventArgs e)
+		/// <summary>
+		/// Internal as well as protected, so Arguments.CopyFrom can announce each value it copies
+		/// into its sections.
+		/// </summary>
+		protected internal virtual void OnPropertyChanged(PropertyChangedEventArgs e)
 		{
 			PropertyChangedEventHandler handler = PropertyChanged;
 			if (handler != null)

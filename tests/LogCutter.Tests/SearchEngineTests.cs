@@ -1,39 +1,156 @@
-using System;
 using System.IO;
+using System.Linq;
 using LogCutter.Core.Config;
 using LogCutter.Core.Engine;
+using LogCutter.Core.Threading;
 using Xunit;
 
 namespace LogCutter.Tests
 {
     public class SearchEngineTests
     {
-        [Fact]
-        public void Probe()
+        private const string StandardLine = "2024-01-02 10:00:0{0},123 [main] {1} Some.Logger [ctx] - {2}";
+
+        /// <summary>
+        /// Arguments for a search of the folder that writes its results, one line each without
+        /// line numbers or headers, to an output file outside the folder.
+        /// </summary>
+        private static Arguments CreateArguments(TempFolder folder, string outputFile)
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.WriteAllLines(Path.Combine(folder, "a.log"), new[] { "a1", "a2", "a3 hit", "a4", "a5", "a6", "a7 hit" });
-            File.WriteAllLines(Path.Combine(folder, "b.log"), new[] { "b1 hit", "b2", "b3" });
-            var arguments = new Arguments();
-            arguments.Input.InputFolder = folder;
-            arguments.Results.OutputFile = Path.GetTempFileName();
+            Arguments arguments = new Arguments();
+            arguments.Input.InputFolder = folder.Path;
+            arguments.Results.OutputFile = outputFile;
             arguments.Results.UseExternalResultViewer = true;
-            arguments.Results.LinesBeforeMatch = 2;
-            arguments.Results.LinesAfterMatch = 1;
             arguments.Results.PrintArguments = false;
-            arguments.Matching.Filter1.Enabled = true;
-            arguments.Matching.Filter1.MatchType = SearchMatchType.Contains;
-            arguments.Matching.Filter1.PropertyName = "Text";
-            arguments.Matching.Filter1.SearchText = "hit";
-            var engine = new SingleThreadedSearchEngine(arguments);
-            var done = new System.Threading.ManualResetEvent(false);
-            string summary = null;
-            engine.Complete += (s, e) => { summary = e.Summary.Summary; done.Set(); };
-            engine.SearchAsync();
-            done.WaitOne(10000);
-            Console.WriteLine(summary);
-            Console.WriteLine(File.ReadAllText(arguments.Results.OutputFile));
+            arguments.Results.PrintFileStartNotification = false;
+            arguments.Results.PrintFileSummaries = false;
+            arguments.Results.PrintLineNumbers = false;
+            return arguments;
+        }
+
+        private static void SetFilter(MatcherArguments filter, SearchMatchType matchType, string propertyName, string searchText)
+        {
+            filter.Enabled = true;
+            filter.MatchType = matchType;
+            filter.PropertyName = propertyName;
+            filter.SearchText = searchText;
+        }
+
+        /// <summary>
+        /// The result lines of the output file, without the timestamped start and summary lines.
+        /// </summary>
+        private static string[] ReadResults(string outputFile)
+        {
+            return File.ReadAllLines(outputFile).Where(line => line.StartsWith("\t")).Select(line => line.Trim()).ToArray();
+        }
+
+        [Fact]
+        public void SearchFindsTheMatchingLinesAndWritesThemToTheOutputFile()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (TempFolder output = new TempFolder())
+            {
+                folder.Write("a.log", "first", "a hit here", "last");
+                folder.Write("b.log", "HIT in b", "nothing");
+                string outputFile = Path.Combine(output.Path, "out.txt");
+                Arguments arguments = CreateArguments(folder, outputFile);
+                SetFilter(arguments.Matching.Filter1, SearchMatchType.Contains, "Text", "hit");
+
+                SearchSummary summary = new SingleThreadedSearchEngine(arguments).Search();
+
+                Assert.StartsWith("Search complete, found 2 matches, searched 5 lines", summary.Summary);
+                Assert.Equal(new[] { "a hit here", "HIT in b" }, ReadResults(outputFile));
+            }
+        }
+
+        [Fact]
+        public void StandardLog4NetParserColumnsReachTheFilters()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (TempFolder output = new TempFolder())
+            {
+                folder.Write("app.log", string.Format(StandardLine, 1, "INFO", "ERROR in the message"), string.Format(StandardLine, 2, "ERROR", "failed"));
+                string outputFile = Path.Combine(output.Path, "out.txt");
+                Arguments arguments = CreateArguments(folder, outputFile);
+                arguments.Input.Parser1.ParserType = ParserType.StandardLog4Net;
+                SetFilter(arguments.Matching.Filter1, SearchMatchType.Exact, "Level", "ERROR");
+                SetFilter(arguments.Matching.Filter2, SearchMatchType.Exact, "Message", "failed");
+
+                new SingleThreadedSearchEngine(arguments).Search();
+
+                Assert.Equal(new[] { string.Format(StandardLine, 2, "ERROR", "failed") }, ReadResults(outputFile));
+            }
+        }
+
+        [Fact]
+        public void AggregateListsOneSummaryPerValueThatTheCountFilterKeeps()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (TempFolder output = new TempFolder())
+            {
+                folder.Write("app.log", string.Format(StandardLine, 1, "INFO", "a"), string.Format(StandardLine, 2, "ERROR", "b"), string.Format(StandardLine, 3, "INFO", "c"), "not a log4net line");
+                folder.Write("svc.log", string.Format(StandardLine, 4, "WARN", "d"), string.Format(StandardLine, 5, "INFO", "e"), string.Format(StandardLine, 6, "ERROR", "f"));
+                string outputFile = Path.Combine(output.Path, "out.txt");
+                Arguments arguments = CreateArguments(folder, outputFile);
+                arguments.Input.Parser1.ParserType = ParserType.StandardLog4Net;
+                SetFilter(arguments.Matching.Filter1, SearchMatchType.Aggregate, "Level", string.Empty);
+                SetFilter(arguments.Matching.Filter2, SearchMatchType.GreaterThan, "Count", "1");
+
+                SearchSummary summary = new SingleThreadedSearchEngine(arguments).Search();
+
+                Assert.Contains("found 2 matches", summary.Summary);
+                Assert.Equal(new[] { "Level: INFO, Count: 3", "Level: ERROR, Count: 2" }, ReadResults(outputFile));
+            }
+        }
+
+        [Fact]
+        public void ContextLinesSurroundEachMatchWithinItsFile()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (TempFolder output = new TempFolder())
+            {
+                folder.Write("a.log", "a1 hit", "a2", "a3", "a4", "a5 hit", "a6", "a7", "a8", "a9 hit");
+                folder.Write("b.log", "b1", "b2 hit");
+                string outputFile = Path.Combine(output.Path, "out.txt");
+                Arguments arguments = CreateArguments(folder, outputFile);
+                arguments.Results.LinesBeforeMatch = 2;
+                arguments.Results.LinesAfterMatch = 1;
+                SetFilter(arguments.Matching.Filter1, SearchMatchType.Contains, "Text", "hit");
+
+                new SingleThreadedSearchEngine(arguments).Search();
+
+                // a9 is held back for its after-context when b.log starts, and is still searched.
+                Assert.Equal(
+                    new[] { "a1 hit", "a2", "a3", "a4", "a5 hit", "a6", "a7", "a8", "a9 hit", "b1", "b2 hit" },
+                    ReadResults(outputFile));
+            }
+        }
+
+        [Fact]
+        public void MissingFolderEndsTheSearchAndReportsTheError()
+        {
+            using (TempFolder output = new TempFolder())
+            {
+                Arguments arguments = new Arguments();
+                arguments.Input.InputFolder = Path.Combine(output.Path, "missing");
+                SingleThreadedSearchEngine engine = new SingleThreadedSearchEngine(arguments);
+                ExceptionEventArgs error = null;
+                engine.ExceptionOccurred += (sender, e) => error = e;
+
+                SearchSummary summary = engine.Search();
+
+                Assert.Contains("searched 0 lines", summary.Summary);
+                Assert.True(SpinWait(() => error != null));
+                Assert.IsType<DirectoryNotFoundException>(error.Exception);
+            }
+        }
+
+        /// <summary>
+        /// Engine events are raised asynchronously, so the test waits a little for them.
+        /// </summary>
+        internal static bool SpinWait(System.Func<bool> condition)
+        {
+            return System.Threading.SpinWait.SpinUntil(condition, 10000);
         }
     }
 }

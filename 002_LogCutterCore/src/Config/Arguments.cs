@@ -141,7 +141,7 @@ namespace LogCutter.Core.Config
 
 		/// <summary>
 		/// Copies another search's settings into these arguments and their sections in place, so
-		/// whatever is bound to these objects stays bound; each setter announces what changes.
+		/// whatever is bound to these objects stays bound, and announces each value copied.
 		/// </summary>
 		public void CopyFrom(Arguments source)
 		{
@@ -179,6 +179,13 @@ namespace LogCutter.Core.Config
 				else if (property.CanWrite)
 				{
 					property.SetValue(target, value, null);
+					// Announced even when unchanged, so a control still showing an edit that was
+					// never written shows the copied value again.
+					PropertyNotifierBase notifier = target as PropertyNotifierBase;
+					if (notifier != null)
+					{
+						notifier.OnPropertyChanged(new PropertyChangedEventArgs(property.Name));
+					}
 				}
 			}
 		}

@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using LogCutter.Core.Search.Text;
+using Xunit;
+
+namespace LogCutter.Tests
+{
+    /// <summary>
+    /// Drives the main window as Program starts it, on a UI thread of its own, with the settings
+    /// folder pointed at a temp folder. Needs a display: run under xvfb-run.
+    /// </summary>
+    public class MainFormTests
+    {
+        private const int TimeoutMs = 60000;
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Processes the window's messages until the condition holds or the time is up.
+        /// </summary>
+        private static bool PumpUntil(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(TimeoutMs);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// Opens the main window and shows each tab once, as a user would, so its bindings are live.
+        /// </summary>
+        private static MainForm OpenMainForm()
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            TabControl tabs = Find<TabControl>(form, "TcArguments");
+            for (int i = tabs.TabCount - 1; i >= 0; i--)
+            {
+                tabs.SelectedIndex = i;
+                Application.DoEvents();
+            }
+            return form;
+        }
+
+        /// <summary>
+        /// Runs the test on a UI thread with the settings folder in a temp folder; a modal dialog or
+        /// a hang fails it at the timeout instead of blocking the run.
+        /// </summary>
+        private static void RunInWindow(Action<string> test)
+        {
+            using (TempFolder config = new TempFolder())
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config.Path);
+                Exception failure = null;
+                Thread thread = new Thread(() =>
+                {
+                    try
+                    {
+                        test(Path.Combine(config.Path, "LogCutter"));
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                Assert.True(thread.Join(TimeoutMs * 2), "The window did not finish: a dialog may be open.");
+                if (failure != null)
+                {
+                    throw new Exception("The test failed in the window.", failure);
+                }
+            }
+        }
+
+        [Fact]
+        public void StartAndCloseKeepTheSettings()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                MainForm form = OpenMainForm();
+                Find<ComboBox>(form, "CboInputFolder").Text = "/typed/logs";
+                Find<CheckBox>(form, "ChkRecurse").Checked = true;
+                form.Close();
+                Assert.True(File.Exists(Path.Combine(settingsFolder, "LogCutterSettings.xml")));
+
+                MainForm next = OpenMainForm();
+                Assert.Equal("/typed/logs", next.Arguments.Input.InputFolder);
+                Assert.Equal("/typed/logs", Find<ComboBox>(next, "CboInputFolder").Text);
+                Assert.True(Find<CheckBox>(next, "ChkRecurse").Checked);
+                next.Close();
+            });
+        }
+
+        [Fact]
+        public void SavedSearchLoadsBackIntoTheWindow()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                MainForm form = OpenMainForm();
+                form.Arguments.Input.InputFolder = "/first";
+                form.Arguments.Results.OutputFile = "/first.txt";
+                form.Arguments.Matching.Filter2.Enabled = true;
+                Find<ComboBox>(form, "CboSavedSearchName").Text = "mine";
+                Find<Button>(form, "BtnSaveSavedSearch").PerformClick();
+                Assert.True(File.Exists(Path.Combine(settingsFolder, "mine.SavedSearch.xml")));
+
+                Find<ComboBox>(form, "CboInputFolder").Text = "/second";
+                Find<ComboBox>(form, "CboOutputFile").Text = "/second.txt";
+                Find<CheckBox>(form, "ChkFilter2").Checked = false;
+                Find<Button>(form, "BtnLoadSavedSearch").PerformClick();
+
+                Assert.Equal("/first", Find<ComboBox>(form, "CboInputFolder").Text);
+                Assert.Equal("/first.txt", Find<ComboBox>(form, "CboOutputFile").Text);
+                Assert.True(Find<CheckBox>(form, "ChkFilter2").Checked);
+                Assert.True(Find<ComboBox>(form, "CboLineFilterType2").Enabled);
+                Assert.Equal("/first", form.Arguments.Input.InputFolder);
+                Assert.Equal("/first.txt", form.Arguments.Results.OutputFile);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void SearchButtonListsTheMatchingLines()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                using (TempFolder logs = new TempFolder())
+                {
+                    logs.Write("app.log", "one hit", "two", "three hit");
+                    MainForm form = OpenMainForm();
+                    form.Arguments.Input.InputFolder = logs.Path;
+                    form.Arguments.Matching.Filter1.Enabled = true;
+                    form.Arguments.Matching.Filter1.PropertyName = "Text";
+                    form.Arguments.Matching.Filter1.MatchTypeClass = typeof(ContainsMatcher).FullName;
+                    form.Arguments.Matching.Filter1.SearchText = "hit";
+                    Button search = Find<Button>(form, "BtnSearch");
+
+                    search.PerformClick();
+
+                    Assert.True(PumpUntil(() => search.Enabled && form.Model.Lines.Count == 2));
+                    Assert.Equal(2, form.LvResults.VirtualListSize);
+                    Assert.Equal("three hit", form.Model.Lines[1].Text);
+                    ToolStripStatusLabel status = (ToolStripStatusLabel)typeof(MainForm).GetField("LblStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    Assert.StartsWith("Search complete, found 2 matches", status.Text);
+                    form.Close();
+                }
+            });
+        }
+    }
+}
