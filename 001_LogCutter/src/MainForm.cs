@@ -220,13 +220,16 @@ namespace LogCutter
         }
 
         /// <summary>
-        /// Shows a changed value in the controls bound to it.
+        /// Shows a changed value in the controls bound to it. A wrapper such as ParserTypeWrapped
+        /// is announced after the value it wraps, so it is read with that value, before the
+        /// commands that handle the first announcement write the controls back.
         /// </summary>
         private void BoundObject_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             foreach (Binding binding in this.BindingContext[sender].Bindings)
             {
-                if (binding.BindingMemberInfo.BindingField == e.PropertyName)
+                string field = binding.BindingMemberInfo.BindingField;
+                if (field == e.PropertyName || field == e.PropertyName + "Wrapped" || field == e.PropertyName + "TypeWrapped")
                 {
                     binding.ReadValue();
                 }

@@ -1,8 +1,12 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using LogCutter.Core.Config;
+using LogCutter.Core.Search.Aggregate;
 using LogCutter.Core.Search.Text;
 using Xunit;
 
@@ -131,14 +135,59 @@ namespace LogCutter.Tests
         }
 
         [Fact]
-        public void SearchButtonListsTheMatchingLines()
+        public void RefinePointsTheNextSearchAtTheLastOutputFile()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                MainForm form = OpenMainForm();
+                Find<TabControl>(form, "TcArguments").SelectedTab = Find<TabPage>(form, "TpResults");
+                Find<ComboBox>(form, "CboOutputFile").Text = "/results/run12.log";
+
+                Find<Button>(form, "BtnRefine").PerformClick();
+
+                Assert.Equal("/results", Find<ComboBox>(form, "CboInputFolder").Text);
+                Assert.Equal("run12.log", Find<ComboBox>(form, "CboFileFilterText").Text);
+                Assert.Equal("/results/run13.log", Find<ComboBox>(form, "CboOutputFile").Text);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void PropertyNameListsFollowTheParsersAndTheFirstFilter()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                MainForm form = OpenMainForm();
+                ComboBox names1 = Find<ComboBox>(form, "CboLineFilterProperty1");
+                ComboBox names2 = Find<ComboBox>(form, "CboLineFilterProperty2");
+                Assert.Contains("FileName", Find<ComboBox>(form, "CboFileFilterProperty1").Items.Cast<string>());
+                Assert.DoesNotContain("Level", names1.Items.Cast<string>());
+
+                form.Arguments.Input.Parser1.ParserType = ParserType.StandardLog4Net;
+                Assert.Contains("Level", names1.Items.Cast<string>());
+                Assert.DoesNotContain("Count", names2.Items.Cast<string>());
+
+                form.Arguments.Matching.Filter1.MatchTypeClass = typeof(AggregateMatcher).FullName;
+                Assert.Contains("Count", names2.Items.Cast<string>());
+                Assert.DoesNotContain("Count", names1.Items.Cast<string>());
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void SearchButtonListsTheMatchingLinesInTheirHighlightColours()
         {
             RunInWindow(settingsFolder =>
             {
                 using (TempFolder logs = new TempFolder())
                 {
-                    logs.Write("app.log", "one hit", "two", "three hit");
+                    logs.Write("app.log", "one hit", "two", "three hit", "four hit", "five hit");
                     MainForm form = OpenMainForm();
+                    HighlightRule rule = new HighlightRule { Enabled = true, BackColour = Color.Red, ForeColour = Color.White };
+                    rule.Filter.MatchType = SearchMatchType.Contains;
+                    rule.Filter.PropertyName = "Text";
+                    rule.Filter.SearchText = "three";
+                    form.Arguments.Highlights.Profiles = new[] { new HighlightProfile { Enabled = true, Rules = new[] { rule } } };
                     form.Arguments.Input.InputFolder = logs.Path;
                     form.Arguments.Matching.Filter1.Enabled = true;
                     form.Arguments.Matching.Filter1.PropertyName = "Text";
@@ -148,11 +197,15 @@ namespace LogCutter.Tests
 
                     search.PerformClick();
 
-                    Assert.True(PumpUntil(() => search.Enabled && form.Model.Lines.Count == 2));
-                    Assert.Equal(2, form.LvResults.VirtualListSize);
+                    Assert.True(PumpUntil(() => search.Enabled && form.Model.Lines.Count == 4));
+                    Assert.Equal(4, form.LvResults.VirtualListSize);
                     Assert.Equal("three hit", form.Model.Lines[1].Text);
+                    // The highlight rule colours its row; the rows it leaves alternate.
+                    Assert.Equal(Color.Red, form.LvResults.Items[1].BackColor);
+                    Assert.Equal(Color.Wheat, form.LvResults.Items[3].BackColor);
+                    Assert.NotEqual(Color.Wheat, form.LvResults.Items[2].BackColor);
                     ToolStripStatusLabel status = (ToolStripStatusLabel)typeof(MainForm).GetField("LblStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                    Assert.StartsWith("Search complete, found 2 matches", status.Text);
+                    Assert.StartsWith("Search complete, found 4 matches", status.Text);
                     form.Close();
                 }
             });

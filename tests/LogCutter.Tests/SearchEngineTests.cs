@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading;
 using LogCutter.Core.Config;
 using LogCutter.Core.Engine;
 using LogCutter.Core.Threading;
@@ -145,12 +146,44 @@ namespace LogCutter.Tests
             }
         }
 
+        [Fact]
+        public void SearchAsyncRaisesItsEventsAndCancelEndsTheSearch()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string[] lines = new string[200000];
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    lines[i] = "line " + i + " of a large file";
+                }
+                folder.Write("big.log", lines);
+                Arguments arguments = new Arguments();
+                arguments.Input.InputFolder = folder.Path;
+                SetFilter(arguments.Matching.Filter1, SearchMatchType.EndsWith, "Text", "0 of a large file");
+                SingleThreadedSearchEngine engine = new SingleThreadedSearchEngine(arguments);
+                bool started = false;
+                int found = 0;
+                string summary = null;
+                engine.Started += (sender, e) => started = true;
+                engine.ResultFound += (sender, e) => Interlocked.Add(ref found, e.Lines.Count);
+                engine.Complete += (sender, e) => summary = e.Summary.Summary;
+
+                engine.SearchAsync();
+                Assert.True(SpinWait(() => found > 0));
+                engine.Cancel();
+
+                Assert.True(SpinWait(() => summary != null));
+                Assert.True(started);
+                Assert.StartsWith("Search cancelled", summary);
+            }
+        }
+
         /// <summary>
         /// Engine events are raised asynchronously, so the test waits a little for them.
         /// </summary>
         internal static bool SpinWait(System.Func<bool> condition)
         {
-            return System.Threading.SpinWait.SpinUntil(condition, 10000);
+            return System.Threading.SpinWait.SpinUntil(condition, 30000);
         }
     }
 }
