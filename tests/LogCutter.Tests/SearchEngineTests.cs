@@ -151,7 +151,7 @@ namespace LogCutter.Tests
         {
             using (TempFolder folder = new TempFolder())
             {
-                string[] lines = new string[200000];
+                string[] lines = new string[500000];
                 for (int i = 0; i < lines.Length; i++)
                 {
                     lines[i] = "line " + i + " of a large file";

@@ -157,7 +157,9 @@ namespace LogCutter.Core.Engine
 		/// <param name="e">Arguments for the event</param>
 		protected virtual void OnStarted(EventArgs e)
 		{
-			CallEventAsynchronously(Started, e);
+			// Raised on the calling thread and awaited, so its handlers, which clear the previous
+			// results, are done before the first result of this search is raised.
+			Started(this, e);
 		}
 
 		/// <summary>
