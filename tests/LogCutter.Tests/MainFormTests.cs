@@ -174,6 +174,75 @@ namespace LogCutter.Tests
             });
         }
 
+        /// <summary>
+        /// Searches the folder for lines containing "hit" with the Search button and waits for the
+        /// list.
+        /// </summary>
+        private static void SearchForHits(MainForm form, string folder, int expectedCount)
+        {
+            form.Arguments.Input.InputFolder = folder;
+            form.Arguments.Matching.Filter1.Enabled = true;
+            form.Arguments.Matching.Filter1.PropertyName = "Text";
+            form.Arguments.Matching.Filter1.MatchTypeClass = typeof(ContainsMatcher).FullName;
+            form.Arguments.Matching.Filter1.SearchText = "hit";
+            Button search = Find<Button>(form, "BtnSearch");
+
+            search.PerformClick();
+
+            Assert.True(PumpUntil(() => search.Enabled && form.Model.Lines.Count == expectedCount));
+        }
+
+        private static string[] ListedTexts(MainForm form)
+        {
+            return form.Model.Lines.Select(line => line.Text).ToArray();
+        }
+
+        [Fact]
+        public void ColumnHeaderClickSortsNumbersAsNumbersAndAgainReverses()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                using (TempFolder logs = new TempFolder())
+                {
+                    logs.Write("app.log", "hit 12345678", "hit 123", "hit 12345");
+                    MainForm form = OpenMainForm();
+                    SearchForHits(form, logs.Path, 3);
+                    int lengthColumn = form.LvResults.Columns.Cast<ColumnHeader>().First(column => column.Text == "Length").Index;
+                    MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                    columnClick.Invoke(form.LvResults, new object[] { new ColumnClickEventArgs(lengthColumn) });
+                    Assert.Equal(new[] { "hit 123", "hit 12345", "hit 12345678" }, ListedTexts(form));
+
+                    columnClick.Invoke(form.LvResults, new object[] { new ColumnClickEventArgs(lengthColumn) });
+                    Assert.Equal(new[] { "hit 12345678", "hit 12345", "hit 123" }, ListedTexts(form));
+                    form.Close();
+                }
+            });
+        }
+
+        [Fact]
+        public void CopyAllResultsPutsTheListedLinesOnTheClipboard()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                using (TempFolder logs = new TempFolder())
+                {
+                    logs.Write("app.log", "first hit", "miss", "second hit");
+                    MainForm form = OpenMainForm();
+                    SearchForHits(form, logs.Path, 2);
+                    ToolStripMenuItem copyAll = (ToolStripMenuItem)typeof(MainForm).GetField("MiToolsCopyAllResults", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
+                    copyAll.PerformClick();
+
+                    string copied = Clipboard.GetText();
+                    Assert.Contains("\tfirst hit", copied);
+                    Assert.Contains("\tsecond hit", copied);
+                    Assert.DoesNotContain("miss", copied);
+                    form.Close();
+                }
+            });
+        }
+
         [Fact]
         public void SearchButtonListsTheMatchingLinesInTheirHighlightColours()
         {
@@ -188,16 +257,8 @@ namespace LogCutter.Tests
                     rule.Filter.PropertyName = "Text";
                     rule.Filter.SearchText = "three";
                     form.Arguments.Highlights.Profiles = new[] { new HighlightProfile { Enabled = true, Rules = new[] { rule } } };
-                    form.Arguments.Input.InputFolder = logs.Path;
-                    form.Arguments.Matching.Filter1.Enabled = true;
-                    form.Arguments.Matching.Filter1.PropertyName = "Text";
-                    form.Arguments.Matching.Filter1.MatchTypeClass = typeof(ContainsMatcher).FullName;
-                    form.Arguments.Matching.Filter1.SearchText = "hit";
-                    Button search = Find<Button>(form, "BtnSearch");
+                    SearchForHits(form, logs.Path, 4);
 
-                    search.PerformClick();
-
-                    Assert.True(PumpUntil(() => search.Enabled && form.Model.Lines.Count == 4));
                     Assert.Equal(4, form.LvResults.VirtualListSize);
                     Assert.Equal("three hit", form.Model.Lines[1].Text);
                     // The highlight rule colours its row; the rows it leaves alternate.
