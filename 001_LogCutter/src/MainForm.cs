@@ -151,15 +151,17 @@ namespace LogCutter
                 this.Model.Arguments = this.m_Arguments;
                 this.CboFileFilterProperty1.DataBindings.Add("Text", this.m_Arguments.Input.Filter1, "PropertyName");
                 this.CboFileFilterText.DataBindings.Add("Text", this.m_Arguments.Input.Filter1, "SearchText");
-                this.CboFileFilterType.DataBindings.Add("SelectedItem", this.m_Arguments.Input.Filter1, "MatchTypeClassTypeWrapped");
+                // The match-type combos may be empty: they pass null, which the wrapper ignores,
+                // rather than the default DBNull, which throws and so cancels the form's close.
+                this.CboFileFilterType.DataBindings.Add("SelectedItem", this.m_Arguments.Input.Filter1, "MatchTypeClassTypeWrapped").DataSourceNullValue = null;
                 this.CboInputType.DataBindings.Add("SelectedItem", this.m_Arguments.Input, "SourceTypeWrapped");
                 this.CboInputFolder.DataBindings.Add("Text", this.m_Arguments.Input, "InputFolder");
                 this.CboLineFilterProperty1.DataBindings.Add("Text", this.m_Arguments.Matching.Filter1, "PropertyName");
                 this.CboLineFilterProperty2.DataBindings.Add("Text", this.m_Arguments.Matching.Filter2, "PropertyName");
                 this.CboLineFilterText1.DataBindings.Add("Text", this.m_Arguments.Matching.Filter1, "SearchText");
                 this.CboLineFilterText2.DataBindings.Add("Text", this.m_Arguments.Matching.Filter2, "SearchText");
-                this.CboLineFilterType1.DataBindings.Add("SelectedItem", this.m_Arguments.Matching.Filter1, "MatchTypeClassTypeWrapped");
-                this.CboLineFilterType2.DataBindings.Add("SelectedItem", this.m_Arguments.Matching.Filter2, "MatchTypeClassTypeWrapped");
+                this.CboLineFilterType1.DataBindings.Add("SelectedItem", this.m_Arguments.Matching.Filter1, "MatchTypeClassTypeWrapped").DataSourceNullValue = null;
+                this.CboLineFilterType2.DataBindings.Add("SelectedItem", this.m_Arguments.Matching.Filter2, "MatchTypeClassTypeWrapped").DataSourceNullValue = null;
                 this.CboLineParser1Type.DataBindings.Add("SelectedItem", this.m_Arguments.Input.Parser1, "ParserTypeWrapped");
                 this.CboLineParser2Type.DataBindings.Add("SelectedItem", this.m_Arguments.Input.Parser2, "ParserTypeWrapped");
                 this.CboOutputFile.DataBindings.Add("Text", this.m_Arguments.Results, "OutputFile");

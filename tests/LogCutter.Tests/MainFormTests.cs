@@ -96,6 +96,7 @@ namespace LogCutter.Tests
                 Find<ComboBox>(form, "CboInputFolder").Text = "/typed/logs";
                 Find<CheckBox>(form, "ChkRecurse").Checked = true;
                 form.Close();
+                Assert.True(form.IsDisposed, "The close was cancelled.");
                 Assert.True(File.Exists(Path.Combine(settingsFolder, "LogCutterSettings.xml")));
 
                 MainForm next = OpenMainForm();
