@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using LogCutter.Core.Config;
 using LogCutter.Core.Engine;
@@ -175,6 +176,9 @@ namespace LogCutter.Tests
                 Assert.True(SpinWait(() => summary != null));
                 Assert.True(started);
                 Assert.StartsWith("Search cancelled", summary);
+                // The thread that reads the file, and so holds it open, has ended with the search.
+                ThreadBase reader = (ThreadBase)typeof(SingleThreadedSearchEngine).GetField("m_ReadFilesThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(engine);
+                Assert.False(reader.IsAlive);
             }
         }
 

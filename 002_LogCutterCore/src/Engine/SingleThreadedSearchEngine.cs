@@ -206,6 +206,10 @@ namespace LogCutter.Core.Engine
 				while (!IsCancelled()
 					&& (m_Context.LineBatchCountToSearch > 0 || !m_Context.IsReadFilesThreadComplete));
 
+				// Joining asks the find and read threads to stop, so a cancelled search leaves no
+				// thread running and no file open; after a finished search they have already ended.
+				ThreadBase.JoinAll(m_FindFilesThread, m_ReadFilesThread);
+
 				SearchHeldBackLines(searchState);
 
 				List<Entity> resultsList = new List<Entity>();

@@ -83,7 +83,8 @@ namespace LogCutter.Core.Engine.Multithreaded
 
         /// <summary>
         /// Queues a full batch and, once more than 50 batches wait, pauses reading until the
-        /// backlog drops to 40 or fewer, which bounds memory held by unsearched lines.
+        /// backlog drops to 40 or fewer, which bounds memory held by unsearched lines, or until the
+        /// thread is asked to stop.
         /// </summary>
         private void EnqueueBatch(List<Entity> batch)
         {
@@ -96,7 +97,7 @@ namespace LogCutter.Core.Engine.Multithreaded
                     Thread.Sleep(5);
                     queuedBatchCount = Context.LineBatchCountToSearch;
                 }
-                while (queuedBatchCount > 40);
+                while (queuedBatchCount > 40 && !IsStopping);
                 Logger.DebugFormat("Restarting reading of files, queuedBatchCount: {0}", queuedBatchCount);
             }
         }
