@@ -25,7 +25,7 @@ namespace LogCutter.Tests
                 saved.Matching.Filter1.MatchTypeClass = typeof(ContainsMatcher).FullName;
                 saved.Matching.Filter1.InvertMatch = true;
                 saved.Results.LinesAfterMatch = 3;
-                HighlightRule rule = new HighlightRule { Enabled = true, BackColour = Color.Red, ForeColour = Color.FromArgb(10, 20, 30) };
+                HighlightRule rule = new HighlightRule { Enabled = true, BackColour = Color.Red };
                 saved.Highlights.Profiles = new[] { new HighlightProfile { Enabled = true, Name = "errors", Rules = new[] { rule } } };
                 Arguments loaded;
 
@@ -43,7 +43,8 @@ namespace LogCutter.Tests
                 Assert.Equal(3, loaded.Results.LinesAfterMatch);
                 HighlightRule loadedRule = loaded.Highlights.Profiles[0].Rules[0];
                 Assert.Equal(Color.Red.ToArgb(), loadedRule.BackColour.ToArgb());
-                Assert.Equal(Color.FromArgb(10, 20, 30), loadedRule.ForeColour);
+                // An unset colour stays unset rather than coming back transparent.
+                Assert.Equal(Color.Empty, loadedRule.ForeColour);
             }
         }
     }

@@ -31,6 +31,7 @@ namespace LogCutter.Core.Config
 
 		/// <summary>
 		/// XmlSerializer writes a Color as nothing, so the colour is stored through BackColourArgb.
+		/// An unset colour, Color.Empty, is stored as 0 and read back from 0 as unset.
 		/// </summary>
 		[XmlIgnore]
 		public Color BackColour { get; set; }
@@ -47,7 +48,7 @@ namespace LogCutter.Core.Config
 			}
 			set
 			{
-				BackColour = Color.FromArgb(value);
+				BackColour = value == 0 ? Color.Empty : Color.FromArgb(value);
 			}
 		}
 
@@ -60,7 +61,7 @@ namespace LogCutter.Core.Config
 			}
 			set
 			{
-				ForeColour = Color.FromArgb(value);
+				ForeColour = value == 0 ? Color.Empty : Color.FromArgb(value);
 			}
 		}
 	}
