@@ -199,6 +199,42 @@ namespace LogCutter.Tests
         }
 
         [Fact]
+        public void RefusedMultithreadedSearchLeavesTheButtonsAsTheyWere()
+        {
+            RunInWindow(settingsFolder =>
+            {
+                using (TempFolder logs = new TempFolder())
+                {
+                    logs.Write("app.log", "one hit");
+                    MainForm form = OpenMainForm();
+                    form.Arguments.Matching.Multithreaded = true;
+                    string error = null;
+                    // The error dialog is modal, so a timer on this thread reads and closes it.
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
+                    {
+                        closer.Tick += (sender, e) =>
+                        {
+                            foreach (ExceptionDialog dialog in Application.OpenForms.OfType<ExceptionDialog>().ToArray())
+                            {
+                                error = dialog.Exception.Message;
+                                dialog.Close();
+                            }
+                        };
+                        closer.Start();
+                        Find<Button>(form, "BtnSearch").PerformClick();
+                    }
+
+                    Assert.Equal("Multithreaded search engine not supported", error);
+                    Assert.True(Find<Button>(form, "BtnSearch").Enabled);
+                    Assert.False(Find<Button>(form, "BtnCancel").Enabled);
+                    form.Arguments.Matching.Multithreaded = false;
+                    SearchForHits(form, logs.Path, 1);
+                    form.Close();
+                }
+            });
+        }
+
+        [Fact]
         public void ColumnHeaderClickSortsNumbersAsNumbersAndAgainReverses()
         {
             RunInWindow(settingsFolder =>

@@ -26,9 +26,6 @@ namespace LogCutter.Commands
 
         protected override void DoExecute()
         {
-            Form.BtnSearch.Enabled = false;
-            Form.BtnCancel.Enabled = true;
-
             // New history text goes to the front of both the saved list and the combo, and text
             // already present is not added again.
             HandleHistory(Form.Arguments.InputFilters, Form.CboFileFilterText);
@@ -50,6 +47,10 @@ namespace LogCutter.Commands
 
                 ((SearchEngineProxy)Engine).InnerEngine = engine;
             }
+            // The buttons change only once a search is set to start, so a refusal above leaves
+            // the window as it was.
+            Form.BtnSearch.Enabled = false;
+            Form.BtnCancel.Enabled = true;
             Engine.SearchAsync();
         }
 
