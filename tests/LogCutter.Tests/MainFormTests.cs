@@ -5,7 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using LogCutter.Commands;
 using LogCutter.Core.Config;
+using LogCutter.Core.Engine;
 using LogCutter.Core.Search.Aggregate;
 using LogCutter.Core.Search.Text;
 using Xunit;
@@ -208,21 +210,13 @@ namespace LogCutter.Tests
                     logs.Write("app.log", "one hit");
                     MainForm form = OpenMainForm();
                     form.Arguments.Matching.Multithreaded = true;
+                    // The Search button's command, run on its own so its refusal is read here; through
+                    // the registry it would also reach the error handlers of earlier tests' windows.
+                    SearchCommand search = new SearchCommand(new SearchEngineProxy(), form);
                     string error = null;
-                    // The error dialog is modal, so a timer on this thread reads and closes it.
-                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 })
-                    {
-                        closer.Tick += (sender, e) =>
-                        {
-                            foreach (ExceptionDialog dialog in Application.OpenForms.OfType<ExceptionDialog>().ToArray())
-                            {
-                                error = dialog.Exception.Message;
-                                dialog.Close();
-                            }
-                        };
-                        closer.Start();
-                        Find<Button>(form, "BtnSearch").PerformClick();
-                    }
+                    search.ExceptionOccurred += (sender, e) => error = e.Exception.Message;
+
+                    search.Execute();
 
                     Assert.Equal("Multithreaded search engine not supported", error);
                     Assert.True(Find<Button>(form, "BtnSearch").Enabled);
