@@ -47,15 +47,19 @@ namespace LogCutter.Core
 			}
 			set
 			{
-				// Eviction happens even when the key already exists, and the key is added to the
-				// history again, so a repeated key can appear twice in Keys.
-				if (m_Buffer.Count == Capacity)
+				// Only a new key evicts the oldest one and joins the history; a key already held
+				// just takes the new value and keeps its place.
+				bool isNewKey = !m_Buffer.ContainsKey(key);
+				if (isNewKey && m_Buffer.Count == Capacity)
 				{
 					m_Buffer.Remove(m_KeyHistory[0]);
 					m_KeyHistory.RemoveAt(0);
 				}
 				m_Buffer[key] = value;
-				m_KeyHistory.Add(key);
+				if (isNewKey)
+				{
+					m_KeyHistory.Add(key);
+				}
 			}
 		}
 

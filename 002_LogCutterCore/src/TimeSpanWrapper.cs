@@ -22,28 +22,30 @@ namespace LogCutter.Core
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
+            // A negative value is written as its length with a leading minus sign.
+            TimeSpan value = Value.Duration();
             // Once a larger part is written, every smaller part is written too. Example: 0 days 0
             // hours 5 minutes 7 seconds gives "05:07", and zero gives an empty string.
-            if (Value.Days > 0)
+            if (value.Days > 0)
             {
-                sb.AppendFormat("{0}.", Value.Days);
+                sb.AppendFormat("{0}.", value.Days);
             }
-            if (Value.Hours > 0
+            if (value.Hours > 0
                 || sb.Length > 0)
             {
-                sb.AppendFormat("{0:D2}:", Value.Hours);
+                sb.AppendFormat("{0:D2}:", value.Hours);
             }
-            if (Value.Minutes > 0
+            if (value.Minutes > 0
                || sb.Length > 0)
             {
-                sb.AppendFormat("{0:D2}:", Value.Minutes);
+                sb.AppendFormat("{0:D2}:", value.Minutes);
             }
-            if (Value.Seconds > 0
+            if (value.Seconds > 0
                 || sb.Length > 0)
             {
-                sb.AppendFormat("{0:D2}", Value.Seconds);
+                sb.AppendFormat("{0:D2}", value.Seconds);
             }
-            return sb.ToString();
+            return Value < TimeSpan.Zero ? "-" + sb : sb.ToString();
         }
 
         /// <summary>
@@ -57,7 +59,11 @@ namespace LogCutter.Core
         public string ToString(string format, IFormatProvider formatProvider)
         {
             // Each run of letters is one specifier; other characters are copied unchanged. The
-            // format provider is never used.
+            // format provider is never used. No format, as "{0}" passes, gives the plain text.
+            if (format == null)
+            {
+                return ToString();
+            }
             Regex regex = new Regex("[a-zA-Z]+");
             return regex.Replace(format, new MatchEvaluator(Replacement));
         }

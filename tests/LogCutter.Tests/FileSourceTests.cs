@@ -23,6 +23,7 @@ namespace LogCutter.Tests
                 folder.Write("a.log");
                 folder.Write("b.txt");
                 folder.Write("c.csv");
+                folder.Write("catalog");
                 MatcherFactory.Instance.Register(typeof(WildcardMatcher));
                 Arguments arguments = new Arguments();
                 arguments.Input.InputFolder = folder.Path;

@@ -1,6 +1,7 @@
 using System;
 using LogCutter.Core.Config;
 using LogCutter.Core.Entities;
+using LogCutter.Core.Parsing;
 using LogCutter.Core.Search;
 using LogCutter.Core.Search.Aggregate;
 using LogCutter.Core.Search.Numeric;
@@ -64,6 +65,19 @@ namespace LogCutter.Tests
             Assert.True(IsMatch(SearchMatchType.LessThanOrEqualTo, "10", false, "10"));
             Assert.False(IsMatch(SearchMatchType.LessThan, "10", false, "not a number"));
             Assert.Throws<FormatException>(() => IsMatch(SearchMatchType.GreaterThan, "ten", false, "10"));
+            float value;
+            Assert.False(Line("10").TryGetSingleValue("Missing", out value));
+            Assert.Equal(0f, value);
+        }
+
+        [Fact]
+        public void StandardLog4NetParserSplitsALineWhateverItsMessageHolds()
+        {
+            Entity line = Line("2024-01-02 10:00:01,456 [main] ERROR Some.Logger [ctx] - cost $5 failed");
+
+            Assert.True(ParserFactory.GetParser(ParserType.StandardLog4Net, "Text", null).IsMatch(line));
+            Assert.Equal("ERROR", line.Level);
+            Assert.Equal("cost $5 failed", line.Message);
         }
 
         [Fact]

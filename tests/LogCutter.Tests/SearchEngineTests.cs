@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using LogCutter.Core;
 using LogCutter.Core.Config;
 using LogCutter.Core.Engine;
 using LogCutter.Core.Threading;
@@ -62,6 +63,26 @@ namespace LogCutter.Tests
 
                 Assert.StartsWith("Search complete, found 2 matches, searched 5 lines", summary.Summary);
                 Assert.Equal(new[] { "a hit here", "HIT in b" }, ReadResults(outputFile));
+            }
+        }
+
+        [Fact]
+        public void SearchingAgainWithTheSameEngineStartsAfresh()
+        {
+            using (TempFolder folder = new TempFolder())
+            using (TempFolder output = new TempFolder())
+            {
+                folder.Write("a.log", "one", "two", "one");
+                string outputFile = Path.Combine(output.Path, "out.txt");
+                Arguments arguments = CreateArguments(folder, outputFile);
+                SetFilter(arguments.Matching.Filter1, SearchMatchType.FirstUnique, "Text", string.Empty);
+                SingleThreadedSearchEngine engine = new SingleThreadedSearchEngine(arguments);
+
+                engine.Search();
+                engine.Search();
+
+                // The first search's matcher has seen every value and would pass none of them.
+                Assert.Equal(new[] { "one", "two" }, ReadResults(outputFile));
             }
         }
 
@@ -180,6 +201,18 @@ namespace LogCutter.Tests
                 ThreadBase reader = (ThreadBase)typeof(SingleThreadedSearchEngine).GetField("m_ReadFilesThread", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(engine);
                 Assert.False(reader.IsAlive);
             }
+        }
+
+        [Fact]
+        public void ContextBufferKeepsItsEntriesWhenAKeyIsSetAgain()
+        {
+            OverflowDictionary<long, string> buffer = new OverflowDictionary<long, string>(2);
+            buffer[1] = "a";
+            buffer[2] = "b";
+            buffer[2] = "c";
+
+            Assert.Equal(new long[] { 1, 2 }, buffer.Keys.ToArray());
+            Assert.Equal("c", buffer[2]);
         }
 
         /// <summary>

@@ -34,6 +34,15 @@ namespace LogCutter.Tests
             started.WaitOne(5000);
             Assert.True(stopped.Join(5000));
             Assert.Equal(ThreadStopType.StopSignaled, stopped.EndType);
+
+            // A parameterized thread started with null still runs its delegate.
+            ManualResetEvent ran = new ManualResetEvent(false);
+            ThreadEx parameterized = new ThreadEx(parameter => ran.Set());
+            parameterized.Start(null);
+            Assert.True(ran.WaitOne(5000));
+
+            // A thread that was never started is disposed without a join.
+            new ThreadEx(() => { }).Dispose();
         }
 
         [Fact]
@@ -46,6 +55,7 @@ namespace LogCutter.Tests
             Assert.Equal("3907.03s", wrapper.ToString("tss", null).Replace(',', '.') + "s");
             wrapper.Value = new TimeSpan(0, 0, 5, 7);
             Assert.Equal("05:07", wrapper.ToString());
+            Assert.Equal("left 05:07", string.Format("left {0}", wrapper));
         }
     }
 }

@@ -202,9 +202,10 @@ namespace LogCutter.Core.Engine
 					}
 				}
 				// The loop continues until cancelled, or until the reader thread has finished and
-				// no queued batches remain.
+				// no queued batches remain. The flag is read before the count, since the reader
+				// sets it only after queuing its last batch.
 				while (!IsCancelled()
-					&& (m_Context.LineBatchCountToSearch > 0 || !m_Context.IsReadFilesThreadComplete));
+					&& (!m_Context.IsReadFilesThreadComplete || m_Context.LineBatchCountToSearch > 0));
 
 				// Joining asks the find and read threads to stop, so a cancelled search leaves no
 				// thread running and no file open; after a finished search they have already ended.
@@ -279,7 +280,11 @@ namespace LogCutter.Core.Engine
 
 		private void StartSearch()
 		{
-			m_SearchTime.Start();
+			// A second search on the same engine starts from nothing: no matchers, time or files
+			// of the last one.
+			m_Matchers.Clear();
+			m_SearchTime.Restart();
+			m_ProcessedFileCount = 0;
 			// Null parsers are skipped; filters are added only when enabled. All matchers must
 			// pass for a line to match.
 			IMatcher parser1Matcher = ParserFactory.GetParser(Arguments.Input.Parser1.ParserType, "Text", Arguments.Input.Parser1.Pattern);

@@ -177,6 +177,13 @@ namespace LogCutter.Core.Entities
         public bool TryGetSingleValue(string name, out float value)
         {
             bool success;
+            // A property this entity does not hold gives 0 and false rather than the exception
+            // GetValue throws for it.
+            if (!ContainsValue(name))
+            {
+                value = 0f;
+                return false;
+            }
             object valueObj = GetValue(name);
             // Strings are parsed with TryParse so bad text gives false instead of an exception.
             if (valueObj is string)

@@ -21,10 +21,10 @@ namespace LogCutter.Core.Parsing
 		/// <summary>
 		/// Time must have milliseconds after a comma, e.g. "2000-01-01 00:00:00,000".
 		/// </summary>
-		private const string Pattern = "(?<Time>[\\d]{4}-[\\d]{2}-[\\d]{2}\\s+[\\d]{2}:[\\d]{2}:[\\d]{2},[\\d]{3})\\s+\\[(?<Thread>[^\\]]+)\\]\\s+(?<Level>[\\w]+)\\s+(?<Logger>[^\\[]+)\\s+\\[(?<ThreadContext>[^\\[]+)]\\s+-\\s+(?<Message>[^$]*)$";
+		private const string Pattern = "(?<Time>[\\d]{4}-[\\d]{2}-[\\d]{2}\\s+[\\d]{2}:[\\d]{2}:[\\d]{2},[\\d]{3})\\s+\\[(?<Thread>[^\\]]+)\\]\\s+(?<Level>[\\w]+)\\s+(?<Logger>[^\\[]+)\\s+\\[(?<ThreadContext>[^\\[]+)]\\s+-\\s+(?<Message>.*)$";
 
 		public StandardLog4NetParser(string propertyName)
-			: base(propertyName, "(?<Time>[\\d]{4}-[\\d]{2}-[\\d]{2}\\s+[\\d]{2}:[\\d]{2}:[\\d]{2},[\\d]{3})\\s+\\[(?<Thread>[^\\]]+)\\]\\s+(?<Level>[\\w]+)\\s+(?<Logger>[^\\[]+)\\s+\\[(?<ThreadContext>[^\\[]+)]\\s+-\\s+(?<Message>[^$]*)$")
+			: base(propertyName, "(?<Time>[\\d]{4}-[\\d]{2}-[\\d]{2}\\s+[\\d]{2}:[\\d]{2}:[\\d]{2},[\\d]{3})\\s+\\[(?<Thread>[^\\]]+)\\]\\s+(?<Level>[\\w]+)\\s+(?<Logger>[^\\[]+)\\s+\\[(?<ThreadContext>[^\\[]+)]\\s+-\\s+(?<Message>.*)$")
 		{
 		}
 	}

@@ -54,6 +54,7 @@ namespace LogCutter.Core.Threading
             // A null event is replaced with a private one. A shared event lets one Set stop
             // several threads, but InnerStart resets it whenever any of them starts.
             StopEvent = stopEvent ?? new ManualResetEvent(false);
+            Priority = ThreadPriority.Normal;
         }
 
         #endregion Constructors
@@ -443,8 +444,11 @@ namespace LogCutter.Core.Threading
         protected override void DisposeManagedResources()
         {
             // Stops the thread, waits the default ten seconds, and aborts it if it is still
-            // running. Only then are both events closed.
-            Join(DefaultJoinTimeoutMs, true);
+            // running. Only then are both events closed; a thread never started is not joined.
+            if (InnerThread != null)
+            {
+                Join(DefaultJoinTimeoutMs, true);
+            }
             StopEvent.Close();
             this.m_StoppedEvent.Close();
         }
@@ -464,8 +468,7 @@ namespace LogCutter.Core.Threading
             this.m_StoppedEvent.Reset();
 
             // IsBackground, Name and Priority are copied here, so later changes do not affect the
-            // running thread. Unless set, Priority is the enum's zero value,
-            // ThreadPriority.Lowest.
+            // running thread. Unless set, Priority is ThreadPriority.Normal.
             InnerThread = new Thread(ThreadedStart)
                           {
                               IsBackground = IsBackground,
@@ -480,25 +483,29 @@ namespace LogCutter.Core.Threading
         {
             // Handlers run on the calling thread, which for Complete and ExceptionOccurred is the
             // worker thread.
-            if (this.m_Complete != null)
+            // Read once, so a handler removed on another thread after the check is still called.
+            EventHandler handler = this.m_Complete;
+            if (handler != null)
             {
-                this.m_Complete(this, e);
+                handler(this, e);
             }
         }
 
         protected virtual void OnExceptionOccurred(ExceptionEventArgs e)
         {
-            if (this.m_ExceptionOccurred != null)
+            EventHandler<ExceptionEventArgs> handler = this.m_ExceptionOccurred;
+            if (handler != null)
             {
-                this.m_ExceptionOccurred(this, e);
+                handler(this, e);
             }
         }
 
         protected virtual void OnProgressUpdate(ProgressEventArgs e)
         {
-            if (this.m_ProgressUpdate != null)
+            EventHandler<ProgressEventArgs> handler = this.m_ProgressUpdate;
+            if (handler != null)
             {
-                this.m_ProgressUpdate(this, e);
+                handler(this, e);
             }
         }
 

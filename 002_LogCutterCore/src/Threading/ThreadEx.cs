@@ -89,9 +89,9 @@ namespace LogCutter.Core.Threading
         /// </summary>
         protected override void DoExecute()
         {
-            // A null parameter takes the parameterless path, so Start(null) on a parameterized
-            // thread calls a null delegate.
-            if (Parameter != null)
+            // The delegate set at construction decides the path, so Start(null) on a
+            // parameterized thread passes null to its delegate.
+            if (ParameterizedStart != null)
             {
                 ParameterizedStart.Invoke(Parameter);
             }

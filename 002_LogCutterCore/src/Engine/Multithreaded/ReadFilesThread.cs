@@ -42,10 +42,11 @@ namespace LogCutter.Core.Engine.Multithreaded
                     ReadContainer(container);
                 }
                 // Keep going until stopped or until the find thread is done and no files remain;
-                // stopping on an empty queue alone would lose files found later.
+                // stopping on an empty queue alone would lose files found later. The flag is read
+                // before the count, since the find thread sets it only after queuing every file.
                 while (!IsStopping
-                    && (Context.ContainerCountToRead > 0
-                        || !Context.IsFindFilesThreadComplete));
+                    && (!Context.IsFindFilesThreadComplete
+                        || Context.ContainerCountToRead > 0));
             }
             finally
             {

@@ -1,6 +1,7 @@
 namespace LogCutter.Core.Search.Text
 {
     using System.Collections.Generic;
+    using System.Globalization;
 
     /// <summary>
     /// Stateful: it matches only the first entity carrying each value. One instance must see every
@@ -30,8 +31,12 @@ namespace LogCutter.Core.Search.Text
         protected override bool IsMatch(string text)
         {
             bool match;
-            // This uses exact string equality, so the caseSensitive argument does not change which
-            // values count as repeats.
+            // Without case sensitivity values are kept upper-cased, as the search text is, so
+            // values that differ only in case count as repeats.
+            if (!CaseSensitive)
+            {
+                text = text.ToUpper(CultureInfo.CurrentCulture);
+            }
             if (m_UniqueValues.Contains(text))
             {
                 match = false;

@@ -36,7 +36,7 @@ namespace LogCutter.Core.Search.Text
 
         private static string RegexPatternFromWildcard(string wildcard)
         {
-            // Example: "*.log" splits into "*" and "log" and becomes (^|/|\\).*[.]*log$. The
+            // Example: "*.log" splits into "*" and "log" and becomes (^|/|\\).*[.]log$. The
             // prefix lets a match begin at the start or after a slash or backslash, and $ anchors
             // the end. Other regex characters pass through unescaped.
             var pattern = string.Empty;
@@ -45,7 +45,7 @@ namespace LogCutter.Core.Search.Text
             {
                 if (pattern.Length > 0)
                 {
-                    pattern += @"[.]*";
+                    pattern += @"[.]";
                 }
 
                 pattern += part.Replace("*", ".*");
