@@ -122,9 +122,14 @@ namespace LogCutter.Commands
         public void Add(object eventSource, string eventName, ICommand command)
         {
             // eventName must be a public event on the runtime type of eventSource, or GetEvent
-            // returns null and HookupEvent fails.
+            // returns null and HookupEvent fails. The event is hooked up once, when its first
+            // command is added, since each handler runs every command in the list.
+            bool isHookedUp = this.GetEventCommandList(eventSource, false, eventName) != null;
             this.RegisterEvent(eventSource, eventName, command);
-            HookupEvent(eventSource, eventName);
+            if (!isHookedUp)
+            {
+                HookupEvent(eventSource, eventName);
+            }
             // This listener stays attached for the registry's lifetime and forwards command
             // failures to ExceptionOccurred.
             command.ExceptionOccurred += this.CommandExceptionOccurred;
@@ -137,11 +142,14 @@ namespace LogCutter.Commands
         /// <param name="eventName">Name of event that might be sent.</param>
         public void Remove(object eventSource, string eventName)
         {
-            // Passes create as false, so an unknown source gives null and nothing is removed.
+            // Passes create as false, so an unknown source or event gives null and nothing is
+            // removed. The list is emptied, not dropped, because the handler stays hooked up and
+            // still looks it up when the event is raised.
             Dictionary<string, List<ICommand>> eventCommands = this.GetEventCommands(eventSource, false);
-            if (eventCommands != null)
+            List<ICommand> commands;
+            if (eventCommands != null && eventCommands.TryGetValue(eventName, out commands))
             {
-                eventCommands.Remove(eventName);
+                commands.Clear();
             }
         }
 
